@@ -118,6 +118,7 @@ public partial class StockView : FT.BasePage
 
     #endregion Second UC Column
     private int flag = 0;
+    private Dictionary<string, string> dictColumn, dictColumn2;
 
     #endregion Variables
 
@@ -282,9 +283,90 @@ public partial class StockView : FT.BasePage
     }
     #endregion For Refreshing StockView
 
+    private void BindExchList()
+    {
+        objUser = SessionManager.GetLoggedinUser;
+        ddlExchange.Items.Add(new ListItem("ALL", "0"));
+        foreach (DataRow dr in DataHelper.GetTable(objUser.UserInfo.OMConString, "select exchangename, exchangeid from exchange"
+            + " where ',' || ? || ',' like '%,' || exchangename || ',%' order by exchangeid", objUser.ExchangesAllowed).Rows)
+        {
+            ddlExchange.Items.Add(new ListItem(dr[0].ToString(), dr[1].ToString()));
+        }
+        hidExchAllowed.Value = CommonMethods.ReturnLoginAllowedArray(objUser.ExchangesAllowed);
+    }
 
+    private void CreateColumnHash(Template objTemplate)
+    {
+        dictColumn = new Dictionary<string, string>();
+        foreach (DataRow dr in GetTemplateTable(objTemplate).Rows)
+        {
+            dictColumn[dr[0].ToString()] = dr[1].ToString();
+        }
+    }
 
+    private void CreateColumnHashForUC2(Template objTemplate)
+    {
+        CreateColumnHash(objTemplate);
+        dictColumn2 = dictColumn;
+    }
 
+    private DataTable GetTemplateTable(Template objTemplate)
+    {
+        return objTemplate.TemplateColumns;
+    }
+
+    private void SetCaptions(GridViewRow row, Dictionary<string, string> dictCaption)
+    {
+        foreach (TableCell cell in row.Cells)
+        {
+            if (row.RowType == DataControlRowType.Header)
+            {
+                cell.Text = dictCaption[cell.Text];
+            }
+        }
+    }
+
+    private void FTReportGridUC1_gvRowEvent(object sender, GridViewRowEventArgs e)
+    {
+        try
+        {
+            SetCaptions(e.Row, dictColumn);
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.WriteLog("StockView.aspx", "FTReportGridUC1_gvRowEvent", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+        }
+    }
+
+    private void FTReportGridUC2_gvRowEvent(object sender, GridViewRowEventArgs e)
+    {
+        try
+        {
+            SetCaptions(e.Row, dictColumn2);
+        }
+        catch (Exception ex)
+        {
+            ErrorLog.WriteLog("StockView.aspx", "FTReportGridUC2_gvRowEvent", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+        }
+    }
+
+    #region Export and e-mail (not built: no room in the project's size limit)
+    private void FTReportGridUC1_gvExportEvent(object sender, ImageClickEventArgs e)
+    {
+    }
+
+    private void FTReportGridUC2_gvExportEvent(object sender, ImageClickEventArgs e)
+    {
+    }
+
+    private void FTReportGridUC1_gvEmailEvent(object sender, EventArgs e)
+    {
+    }
+
+    private void FTReportGridUC2_gvEmailEvent(object sender, EventArgs e)
+    {
+    }
+    #endregion Export and e-mail
 
     private void FTReportGridUC1_gvPageEvent(object sender, GridViewPageEventArgs e)
     {

@@ -1,0 +1,2 @@
+<%@ Control Inherits="FTWebControl.FTReportGridUC" %>
+<asp:GridView ID="gvReport" runat="server" EmptyDataText="No records found." OnRowDataBound="gvReport_RowDataBound" />

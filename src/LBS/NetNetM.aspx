@@ -1,0 +1,3 @@
+<%@ Page %>
+<%-- Placeholder for the larger program's net position page, where Back leads. --%>
+Net Position <a href="../StockView.aspx">Stock View</a>

@@ -1,2 +1,2 @@
 <%@ Control Inherits="FTWebControl.PageMenuUC" %>
-<asp:Repeater ID="rptMenu" runat="server"><ItemTemplate><a href='<%# Eval("url") %>'><%# Eval("caption") %></a> </ItemTemplate></asp:Repeater>
+<div><asp:Repeater ID="rptMenu" runat="server"><ItemTemplate><a href='<%# Eval("url") %>'><%# Eval("caption") %></a> </ItemTemplate></asp:Repeater></div>

@@ -19,7 +19,7 @@ public static class Reports
     {
         try
         {
-            new MessageQueue(strMsmqPath).Send(intUserId + "|" + intGroupId + "|" + strUserCode + "|" + strGroupCode + "|" + strManagerVersion, "StockView");
+            new MessageQueue(strMsmqPath).Send(intUserId + "|" + intGroupId + "|" + strUserCode + "|" + strGroupCode + "|" + strManagerVersion, ((ReportName)intReportName).ToString());
             return "Y";
         }
         catch (Exception ex)

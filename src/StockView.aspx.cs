@@ -317,9 +317,9 @@ public partial class StockView : FT.BasePage
 
     private void SetCaptions(GridViewRow row, Dictionary<string, string> dictCaption)
     {
-        foreach (TableCell cell in row.Cells)
+        if (row.RowType == DataControlRowType.Header)
         {
-            if (row.RowType == DataControlRowType.Header)
+            foreach (TableCell cell in row.Cells)
             {
                 cell.Text = dictCaption[cell.Text];
             }

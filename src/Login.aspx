@@ -1,5 +1,5 @@
 <%@ Page Language="C#" %>
-<%-- Stand-in for the larger program's sign-in: a user code of the users table signs in, with no password. --%>
+<%-- Sign-in stand-in: a user code in users signs in, no password. --%>
 <% if (Request.Form["txtUserCode"] != null)
    {
        FT.SessionUtility.SessionManager.GetLoggedinUser = FT.SecurityManagementBL.User.GetUser(Request.Form["txtUserCode"].ToUpper());

@@ -138,6 +138,8 @@ public partial class StockView : FT.BasePage
                 FTReportGridUC2.gvRowEvent += new EventHandler<GridViewRowEventArgs>(FTReportGridUC2_gvRowEvent);
                 FTReportGridUC2.gvExportEvent += new EventHandler<ImageClickEventArgs>(FTReportGridUC2_gvExportEvent);
                 FTReportGridUC2.gvEmailEvent += new EventHandler<EventArgs>(FTReportGridUC2_gvEmailEvent);
+                FTReportGridUC1.gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC1_gvPageEvent);
+                FTReportGridUC2.gvPageEvent += new EventHandler<GridViewPageEventArgs>(FTReportGridUC2_gvPageEvent);
                 IsMobileRequest = Utility.IsMobileDevice();
                 IsTabletRequest = Utility.IsTabletDevice();
                 strCSS = Utility.IncludeCSS("Grid");
@@ -283,6 +285,12 @@ public partial class StockView : FT.BasePage
     }
     #endregion For Refreshing StockView
 
+    protected void btnISIN_Click(object sender, EventArgs e)
+    {
+        FTReportGridUC2.BindReportGrid(BindStockView(2));
+        ocDiv1.Attributes.Add("style", "display:block");
+    }
+
     private void BindExchList()
     {
         objUser = SessionManager.GetLoggedinUser;
@@ -331,6 +339,10 @@ public partial class StockView : FT.BasePage
         try
         {
             SetCaptions(e.Row, dictColumn);
+            if (isCombined && e.Row.RowType == DataControlRowType.DataRow)
+            {
+                e.Row.Attributes.Add("onclick", "hidISIN.value='" + ((DataRowView)e.Row.DataItem)["32"] + "';btnISIN.click()");
+            }
         }
         catch (Exception ex)
         {
@@ -350,7 +362,7 @@ public partial class StockView : FT.BasePage
         }
     }
 
-    #region Export and e-mail (not built: no room in the project's size limit)
+    #region Export and e-mail (not built)
     private void FTReportGridUC1_gvExportEvent(object sender, ImageClickEventArgs e)
     {
     }

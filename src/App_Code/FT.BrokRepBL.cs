@@ -19,7 +19,7 @@ public static class Reports
     {
         try
         {
-            new MessageQueue(strMsmqPath).Send(intUserId + "|" + intGroupId + "|" + strUserCode + "|" + strGroupCode + "|" + strManagerVersion, ((ReportName)intReportName).ToString());
+            new MessageQueue(strMsmqPath).Send(string.Join("|", intUserId, intGroupId, strUserCode, strGroupCode, strManagerVersion), ((ReportName)intReportName).ToString());
             return "Y";
         }
         catch (Exception ex)
@@ -29,7 +29,7 @@ public static class Reports
         }
     }
 
-    // rows per exchange and scrip, and a COMBINED row per scrip, in the template's fields named by column id
+    // rows per exchange and scrip, and COMBINED per scrip
     public static DataTable GetStockView(string strConString, int intUserId, int intGroupId, int intExchange, string strSymbol, string strISIN,
         DataTable dtColumn, string strManagerVersion, string strOFConString, int intValue, string strParam1, string strParam2)
     {

@@ -9,7 +9,6 @@ public class Template
 
     public DataTable TemplateColumns;
 
-    // the user's own columns, else the default ones (user code '')
     public Template(string strConString, string strUserCode, int intTemplateType, bool bFlag1, bool bFlag2)
     {
         TemplateColumns = DataHelper.GetTable(strConString, "select colid, caption, field from templatecolumn where templatetype = ? and usercode = "

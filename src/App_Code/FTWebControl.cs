@@ -11,10 +11,13 @@ public class FTReportGridUC : UserControl
 {
     protected GridView gvReport;
     public event EventHandler<GridViewRowEventArgs> gvRowEvent = delegate { };
+    public event EventHandler<GridViewPageEventArgs> gvPageEvent = delegate { };
     public event EventHandler<ImageClickEventArgs> gvExportEvent;
     public event EventHandler<EventArgs> gvEmailEvent;
 
     protected void gvReport_RowDataBound(object sender, GridViewRowEventArgs e) { gvRowEvent(sender, e); }
+
+    protected void gvReport_PageIndexChanging(object sender, GridViewPageEventArgs e) { gvPageEvent(sender, e); }
 
     public void BindReportGrid(DataTable dt)
     {

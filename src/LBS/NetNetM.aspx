@@ -1,3 +1,3 @@
 <%@ Page %>
-<%-- Placeholder for the larger program's net position page, where Back leads. --%>
+<%-- Placeholder for the net position page. --%>
 Net Position <a href="../StockView.aspx">Stock View</a>

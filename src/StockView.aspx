@@ -12,6 +12,7 @@ ISIN <input id="txtISINCode" runat="server" />
 <asp:Button ID="btnRefresh" runat="server" Text="Refresh" OnClick="btnRefresh_Click" />
 <asp:Button ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" />
 <asp:Button ID="btnISIN" runat="server" OnClick="btnISIN_Click" style="display:none" />
+<asp:Label ID="lblError" runat="server" EnableViewState="false" />
 <uc:ReportGrid ID="FTReportGridUC1" runat="server" />
 <div id="ocDiv1" runat="server"><uc:ReportGrid ID="FTReportGridUC2" runat="server" /></div>
 <asp:Label ID="lblDisclaimer" runat="server" />

@@ -223,6 +223,10 @@ public partial class StockView : FT.BasePage
                                     iValue, "", "");
                 }
             }
+            else
+            {
+                throw new Exception("RMS request not sent");
+            }
             DataView dvMask1 = dt.DefaultView;
             string filter = string.Empty;
             if (IsMobileRequest == false)
@@ -254,6 +258,8 @@ public partial class StockView : FT.BasePage
         catch (Exception ex)
         {
             ErrorLog.WriteLog("StockView.aspx", "BindStockView", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
+            dt = null;
+            lblError.Text = "Stock view could not be loaded.";
         }
         return dt;
     }

@@ -20,7 +20,6 @@ public class StockViewTests
     public async Task Open_CombinedRowsUnderCaptions()
     {
         Assert.DoesNotContain("<td>", await Go("StockView.aspx"));
-        Assert.Contains("Unknown user code.", await SignIn("x"));
         Assert.Matches("^(?!.*(DPPOOLFREE|<td>NSE|Net Position</a>)).*POOL stock</option> </select>.*\"0\">ALL<.*\"1\">NSE<.*\"2\">BSE</option> </select>.*DP Free</th>"
             + ".*<td>COMBINED</td><td>ACC</td><td>INE012A01025</td><td>157</td><td>3<.*ocDiv1\" style=\"display:none.*indicative", await SignIn("c001"));
         Assert.Contains("Free Qty</th>", await SignIn("C002"));

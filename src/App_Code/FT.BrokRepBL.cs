@@ -29,7 +29,6 @@ public static class Reports
         }
     }
 
-    // rows per exchange and scrip, and COMBINED per scrip
     public static DataTable GetStockView(string strConString, int intUserId, int intGroupId, int intExchange, string strSymbol, string strISIN,
         DataTable dtColumn, string strManagerVersion, string strOFConString, int intValue, string strParam1, string strParam2)
     {

@@ -219,7 +219,7 @@ public partial class StockView : FT.BasePage
                 else
                 {
                     dt = Reports.GetStockView(objUser.UserInfo.OMConString, objUser.UserId, objUser.GroupId, intExchange,
-                                    txtSymbol.Value.Trim().ToUpper(), hidISIN.Value.ToString().ToUpper(), dtColumn, objUser.ManagerVersion, objUser.UserInfo.OFConString,
+                                    txtSymbol.Value.Trim().ToUpper(), hidISIN.Value.ToUpper(), dtColumn, objUser.ManagerVersion, objUser.UserInfo.OFConString,
                                     iValue, "", "");
                 }
             }

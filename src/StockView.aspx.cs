@@ -31,7 +31,7 @@ public partial class StockView : FT.BasePage
     protected bool bHideScrip = false;
 
     #region for isCombined variable
-    private System.Web.UI.WebControls.GridViewRow grdRow;
+    private GridViewRow grdRow;
     private bool isCombined;
     #endregion for isCombined variable
     #region First UC Column
@@ -189,7 +189,7 @@ public partial class StockView : FT.BasePage
             if (Reports.GenerateRMSQSRequest(objUser.UserInfo.OMConString, objUser.UserId, objUser.GroupId, objUser.UserCode, objUser.GroupCode
                 , (int)Reports.ReportName.StockView, objUser.UserInfo.RMSMsmqpath, objUser.ManagerVersion) == "Y")
             {
-                Template objTemplate = new Template(objUser.UserInfo.OCProfileDBConString, objUser.UserCode, (int)FT.TradingBL.Template.TemplateType.StockView, false, false);
+                Template objTemplate = new Template(objUser.UserInfo.OCProfileDBConString, objUser.UserCode, (int)Template.TemplateType.StockView, false, false);
                 if (iValue == 1)
                 {
                     CreateColumnHash(objTemplate);
